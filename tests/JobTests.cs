@@ -24,7 +24,12 @@ namespace AutoMate.Plugins.Msmq.Tests
 		/// </summary>
 		internal static string[] Run(string line)
 		{
-			AmlParam p = Action.ReadStep(Action.UpgradeAML(line, 0, 0, 0));
+			return Describe(Action.UpgradeAML(line, 0, 0, 0));
+		}
+
+		internal static string[] Describe(string line)
+		{
+			AmlParam p = Action.ReadStep(line);
 			ActivityInfo activity = Action.GetActivity(p);
 			return new[] { activity.GetStepDescription(p), Action.WriteStep(activity, activity.CreateBinder(p)) };
 		}

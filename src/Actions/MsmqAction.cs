@@ -113,9 +113,8 @@ namespace AutoMate.Plugins.Msmq.Actions
                 val = strTagline.Replace("QUEUE=\"", "NAME=\"");
             }
 
-            // When no rule matched, val is still string.Empty, and that empty string is what is
-            // returned.
-            return val;
+            // When no rule matched, val is still string.Empty and the line comes back unchanged.
+            return string.IsNullOrEmpty(val) ? strTagline : val;
         }
 	}
 }

@@ -262,6 +262,7 @@ namespace AutoMate.Plugins.Msmq.Binders
 			ResultDataset = p.GetString(PResultDataset);
 			ResultVariable = p.GetString(PResultVariable);
             RemoveMessage = p.GetBoolean(PRemoveMessage);
+            OverwriteFile = p.GetBoolean(POverwriteFile);
             // Missing keys fall back to the D* defaults, so steps saved without them load with
             // First, UTF8, NonTransactional and "None".
             TransactionalType = p.GetString(PTransactionalType, DTransactionalType);
@@ -277,9 +278,8 @@ namespace AutoMate.Plugins.Msmq.Binders
 			p.Set(PID, ID);
 			p.Set(PResultVariable, ResultVariable);
 			p.Set(PResultDataset, ResultDataset);
-			// OVERWRITEFILE is neither loaded nor saved here, so OverwriteFile keeps its default
-			// of false.
 			p.Set(PRemoveMessage, RemoveMessage);
+			p.Set(POverwriteFile, OverwriteFile);
 
 			// The transactional type is written only when it differs from "None". A step left at
 			// the default therefore has no TRANSACTIONALTYPE key, and Load restores "None".

@@ -64,7 +64,7 @@ namespace AutoMate.Plugins.Msmq.Binders
 		{
 			get
 			{
-				if (string.IsNullOrEmpty(PFile))
+				if (string.IsNullOrEmpty(File))
 				{
 					throw new MissingRequiredParameterException(PFile);
 				}
