@@ -94,10 +94,8 @@ namespace AutoMate.Plugins.Msmq.Tests
 		{
 			foreach (string key in new[] { "QUEUEPATH", "QUEUENAME" })
 			{
-				AmlParam p = Action.ReadStep("<AMMSMQ ACTIVITY=\"delete_queue\" " + key + "=\"old\" />");
-				ActivityInfo activity = Action.GetActivity(p);
-				Assert.Equal("Delete queue \"old\"", activity.GetStepDescription(p));
-				Assert.Equal("<AMMSMQ ACTIVITY=\"delete_queue\" QUEUE=\"old\" />", Action.WriteStep(activity, activity.CreateBinder(p)));
+				Assert.Equal(new[] { "Delete queue \"old\"", "<AMMSMQ ACTIVITY=\"delete_queue\" QUEUE=\"old\" />" },
+					Describe("<AMMSMQ ACTIVITY=\"delete_queue\" " + key + "=\"old\" />"));
 			}
 		}
 
