@@ -16,7 +16,7 @@ namespace AutoMate.Plugins.Msmq.Binders
 
 		public const string PResultVariable = "RESULTVARIABLE";
 
-		#endregion Properties
+		#endregion Parameters
 
 		#region RequiredProperties
 		

@@ -15,7 +15,7 @@ namespace AutoMate.Plugins.Msmq.Binders
 		public const string PQueue = "QUEUE";
 		public const string PRemoteMachine = "REMOTEMACHINE";
 
-		#endregion Properties
+		#endregion Parameters
 
 		#region RequiredProperties
 

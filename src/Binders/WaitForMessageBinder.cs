@@ -29,7 +29,7 @@ namespace AutoMate.Plugins.Msmq.Binders
 		public const EncodingType DEncodingType = EncodingType.UTF8;
 		#endregion Parameters
 
-		#region RequiredProperites
+		#region RequiredProperties
 
 		/// <summary>
 		/// Throws MissingRequiredParameterException naming LABEL when the label is blank or
