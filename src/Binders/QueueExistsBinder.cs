@@ -30,7 +30,7 @@ namespace AutoMate.Plugins.Msmq.Binders
 			{
 				if (string.IsNullOrWhiteSpace(ResultVariable))
 				{
-					throw new MissingRequiredParameterException(QueueExistsBinder.PResultVariable);
+					throw new MissingRequiredParameterException(PResultVariable);
 				}
 				return ResultVariable;
 			}
@@ -71,7 +71,7 @@ namespace AutoMate.Plugins.Msmq.Binders
 		public override void Save(AmlParam p, IContext context)
 		{
 			base.Save(p, context);
-			p.Set(QueueExistsBinder.PResultVariable, ResultVariable);
+			p.Set(PResultVariable, ResultVariable);
 		}
 
 		#endregion

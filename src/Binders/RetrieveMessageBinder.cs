@@ -51,7 +51,7 @@ namespace AutoMate.Plugins.Msmq.Binders
 			{
 				if (string.IsNullOrWhiteSpace(ResultVariable))
 				{
-					throw new MissingRequiredParameterException(RetrieveMessageBinder.PResultVariable);
+					throw new MissingRequiredParameterException(PResultVariable);
 				}
 				return ResultVariable;
 			}
@@ -67,7 +67,7 @@ namespace AutoMate.Plugins.Msmq.Binders
 			{
 				if (string.IsNullOrWhiteSpace(ResultDataset))
 				{
-					throw new MissingRequiredParameterException(RetrieveMessageBinder.PResultDataset);
+					throw new MissingRequiredParameterException(PResultDataset);
 				}
 				return ResultDataset;
 			}
