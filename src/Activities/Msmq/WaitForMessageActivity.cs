@@ -33,14 +33,14 @@ namespace AutoMate.Plugins.Msmq.Activities.Msmq
         {
             StringBuilder stepDescriptionBuilder = new StringBuilder();
 
-            string queueName = string.Empty;
+            string queueName;
             // QUEUENAME is preferred when present; QUEUE is the fallback name for the same value.
             if (p.Has("QUEUENAME"))
                 queueName = p.GetString("QUEUENAME");
             else
                 queueName = p.GetString("QUEUE");
 
-            string messageLabel = string.Empty;
+            string messageLabel;
             // MESSAGELABEL is preferred when present; LABEL is the fallback.
             if (p.Has("MESSAGELABEL"))
                 messageLabel = p.GetString("MESSAGELABEL");
@@ -49,14 +49,13 @@ namespace AutoMate.Plugins.Msmq.Activities.Msmq
 
             stepDescriptionBuilder.Append(String.Format(R.ActivitySDMsmqWaitForMessage, messageLabel, queueName));
 
-            bool removeMessage = p.GetBoolean("REMOVEMESSAGE");
-            if (removeMessage)
+            if (p.GetBoolean("REMOVEMESSAGE"))
             {
                 stepDescriptionBuilder.Append(R.ActivitySDMsmqRemoveMessage);
             }
 
             // When TIMEOUT is absent the description shows 5.
-            stepDescriptionBuilder.Append(String.Format(R.ActivitySDMsmqTimeout, p.GetInt("TIMEOUT", Convert.ToInt32("5"))));
+            stepDescriptionBuilder.Append(String.Format(R.ActivitySDMsmqTimeout, p.GetInt("TIMEOUT", Convert.ToInt32(Parameters.Default_Timeout))));
 
             string resultDataset = p.GetString("RESULTDATASET");
             // Unlike the binder-based steps, only a null or empty dataset is skipped here, so a
